@@ -1000,8 +1000,8 @@ namespace AntGP
 		/// </summary>
 		public Program GetEvolvedProgram()
 		{
-			// This is null until a run has been started, and empty after StopThreads.
-			return evolver.BestProgram;
+			// This is null until a run has been started, and after StopThreads.
+			return evolver == null ? null : evolver.BestProgram;
 		}
 
 		/// <summary>
@@ -1399,7 +1399,7 @@ namespace AntGP
 			TestField(UndiscoveredFoodValueTextBox, 0, 1000000000);
             TestField(WaterRemainingValueTextBox, 0, 1000000000);
 			TestField(ProgramComplexityValueTextBox, 0, 1000000000);
-			TestField(ProgramComplexityGroupingTextBox, 0, 10000);
+			TestField(ProgramComplexityGroupingTextBox, 1, 10000);
 			TestField(SolutionSpeedValueTextBox, 0, 1000000000);
 			TestField(NumberOfAntsTextBox, 1, 1000);
 			// Pheromone strength has a floor of 100, and turns per ant is kept within 100..10000.

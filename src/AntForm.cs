@@ -134,6 +134,15 @@ namespace AntGP
     }
 
     /// <summary>
+    /// Closing the window stops the worker threads, so none raises events into disposed controls.
+    /// </summary>
+    protected override void OnFormClosing(FormClosingEventArgs e)
+    {
+      StopThreads();
+      base.OnFormClosing(e);
+    }
+
+    /// <summary>
     /// Returns a new Program built from the tree as it is shown now, so any hand edits are
     /// included.
     /// </summary>

@@ -412,6 +412,11 @@ namespace AntGP
       {
         program = this.AntForm.GetProgramFromEvolveTab();
       }
+      else
+      {
+        // Nothing has been evolved yet, so the tab stays as it was.
+        return;
+      }
 
       DisplayProgram(program);
     }

@@ -95,7 +95,7 @@ namespace AntGP {
 
             // if the fitnesses are equal, the shorter program wins
             if (program1.Fitness == program2.Fitness)
-                return program2.ProgramSize.CompareTo(program1.ProgramSize);
+                return program1.ProgramSize.CompareTo(program2.ProgramSize);
 
             // return by lowest fitness
             return program1.Fitness.CompareTo(program2.Fitness);

@@ -315,6 +315,16 @@ namespace AntGP
 
 				node.Right = new ProgramNode();
 				LoadProgramRecursive(node.Right, program.Substring(beginBlock+1,endBlock-beginBlock-1));
+
+				// Statements after the else block make the same right-leaning chain as after a
+				// plain statement: TwoStatements(if, rest).
+				if(endBlock+1 < program.Length)
+				{
+					node.Left = new ProgramNode(node.Instruction, node.Left, node.Right);
+					node.Instruction = Tokens.Instruction.TwoStatements;
+					node.Right = new ProgramNode();
+					LoadProgramRecursive(node.Right, program.Substring(endBlock+1));
+				}
 			}
 			else
 			{
@@ -407,8 +417,8 @@ namespace AntGP
 			// The terms are widened to long before multiplying to avoid int overflow. Lower is
 			// better, since each term grows with what was left undone. The turns term is scaled
 			// down by 100: 250 turns at weight 40 adds 100. Nodes are grouped by integer division,
-			// so 23 nodes in groups of 10 cost 2 times the complexity weight, and a grouping of 0
-			// throws DivideByZeroException.
+			// so 23 nodes in groups of 10 cost 2 times the complexity weight. The evolve tab keeps
+			// the grouping at 1 or more.
 			return (long)foodLeft * (long)options.FitnessRemainingFood +
 				(long)foodNotFound * (long)options.FitnessUndiscoveredFood + 
 				(long)waterRemaining * (long)options.FitnessWaterRemaining +
