@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AntGP.Tests
+{
+	/// <summary>
+	/// Evolving, pausing and resuming, and the rules that choose the programs.
+	/// </summary>
+	public class EvolverTests
+	{
+		[Fact]
+		public void EvolvingKeepsTheLowestFitnessAsBest()
+		{
+			using (AntForm form = new AntForm())
+			{
+				Evolver evolver = Ui.Evolve(Ui.SmallEvolveTab(form), 5);
+				Population population = Ui.Get<Population>(evolver, "population");
+
+				Assert.Equal(10, population.Count);
+				Assert.True(Ui.Get<int>(evolver, "iteration") >= 5);
+				Assert.Contains(evolver.BestProgram, population);
+				foreach (Program program in population)
+				{
+					Assert.True(evolver.BestProgram.Fitness <= program.Fitness);
+				}
+				Assert.Same(evolver.BestProgram, form.GetProgramFromEvolveTab());
+			}
+		}
+
+		[Fact]
+		public void ResumingResizesThePopulation()
+		{
+			using (AntForm form = new AntForm())
+			{
+				AntEvolveProgramTab tab = Ui.SmallEvolveTab(form);
+				Evolver evolver = Ui.Evolve(tab, 1);
+				Population population = Ui.Get<Population>(evolver, "population");
+				TextBox populationSize = Ui.Get<TextBox>(tab, "PopulationSizeTextBox");
+
+				// Resume sets the evolver up again from the tab, as the button does.
+				populationSize.Text = "25";
+				Ui.Call(tab, "SetupEvolver");
+				evolver.ResumeSolution(null);
+				Assert.Equal(25, population.Count);
+
+				populationSize.Text = "12";
+				Ui.Call(tab, "SetupEvolver");
+				evolver.ResumeSolution(null);
+				Assert.Equal(12, population.Count);
+				Assert.Contains(evolver.BestProgram, population);
+			}
+		}
+
+		[Fact]
+		public void TheTournamentPutsTheBestFirstAndTiesToTheShorter()
+		{
+			Population population = new Population();
+			Program worst = new Program("MoveForward;");
+			Program longTie = new Program("MoveForward; TurnLeft;");
+			Program shortTie = new Program("TurnLeft;");
+			Program best = new Program("NoOp;");
+			worst.Fitness = 50;
+			longTie.Fitness = 20;
+			shortTie.Fitness = 20;
+			best.Fitness = 30;
+			population.AddRange(new[] { worst, longTie, shortTie, best });
+			population.BestProgram = best;
+			GeneticProgramOptions options = new GeneticProgramOptions();
+			options.TournamentSize = 4;
+
+			Assert.Equal(new List<Program> { best, shortTie, longTie, worst }, population.SelectTournament(options));
+		}
+
+		[Fact]
+		public void FitnessWeighsWhatIsLeftUndone()
+		{
+			GeneticProgramOptions options = new GeneticProgramOptions();
+			options.FitnessRemainingFood = 1000;
+			options.FitnessUndiscoveredFood = 100;
+			options.FitnessWaterRemaining = 10;
+			options.FitnessNumberOfTurns = 40;
+			options.FitnessProgramComplexity = 7;
+			options.FitenssProgramComplexityGrouping = 10;
+
+			// 2000 + 100 + 30 + 250 * 40 / 100 + (23 / 10) * 7
+			Assert.Equal(2244, Program.DetermineFitness(options, 2, 1, 3, 250, 23));
+		}
+	}
+}
