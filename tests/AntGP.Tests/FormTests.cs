@@ -28,10 +28,8 @@ namespace AntGP.Tests
 		{
 			AntForm form = new AntForm();
 			form.Show();
-			AntEvolveProgramTab evolveTab = Ui.Get<AntEvolveProgramTab>(form, "evolveTab");
+			AntEvolveProgramTab evolveTab = Ui.SmallEvolveTab(form);
 			AntSimulatorTab simulatorTab = Ui.Get<AntSimulatorTab>(form, "simulatorTab");
-			Ui.Get<TextBox>(evolveTab, "PopulationSizeTextBox").Text = "10";
-			Ui.Get<TextBox>(evolveTab, "NumberOfTurnsPerAntTextBox").Text = "100";
 
 			Ui.Click(evolveTab, "StartGPButton_Click");
 			Ui.Click(simulatorTab, "UseEvolveMapButton_Click");
