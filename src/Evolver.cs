@@ -356,7 +356,6 @@ namespace AntGP
 		/// </summary>
 		private void StartRunningEvolver(object stateInfo)
 		{
-			Running = true;
 			while (Running)
 			{
 				// Progress is reported once every ten iterations, and also whenever a test finds a

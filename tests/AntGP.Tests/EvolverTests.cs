@@ -29,6 +29,31 @@ namespace AntGP.Tests
 		}
 
 		[Fact]
+		public void AStopWhileThePopulationIsMadeEndsTheRun()
+		{
+			using (AntForm form = new AntForm())
+			{
+				AntEvolveProgramTab tab = Ui.SmallEvolveTab(form);
+				Ui.Get<TextBox>(tab, "PopulationSizeTextBox").Text = "11";
+				Evolver evolver = new Evolver();
+				Ui.Set(tab, "evolver", evolver);
+				Ui.Call(tab, "SetupEvolver");
+				// Pause or close during the last program's test; a run that carries on is stopped
+				// at its first crossover report, so the test ends either way.
+				evolver.IterationCompleted += (sender, e) =>
+				{
+					if (e.NumberOfProgramsCreated == 10 || e.Iteration > 0)
+					{
+						evolver.Running = false;
+					}
+				};
+				evolver.EvolveSolution(null);
+
+				Assert.Equal(0, Ui.Get<int>(evolver, "iteration"));
+			}
+		}
+
+		[Fact]
 		public void ResumingResizesThePopulation()
 		{
 			using (AntForm form = new AntForm())
