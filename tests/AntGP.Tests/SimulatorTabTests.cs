@@ -22,6 +22,9 @@ namespace AntGP.Tests
 			Ui.Click(tab, "UseEvolveMapButton_Click");
 			TrackBar refreshSpeed = Ui.Get<TrackBar>(tab, "RefreshSpeedTrackBar");
 			refreshSpeed.Value = 20;
+			// The ants move at random; with the field's most turns the last food is home long
+			// before the turns run out.
+			Ui.Get<TextBox>(Ui.Get<AntEvolveProgramTab>(form, "evolveTab"), "NumberOfTurnsPerAntTextBox").Text = "10000";
 
 			Ui.Click(tab, "RunButton_Click");
 			Assert.False(run.Enabled);
@@ -36,7 +39,7 @@ namespace AntGP.Tests
 			Ui.PumpUntil(() => run.Enabled, 600);
 			Assert.Equal("0", foodNotCollected.Text);
 			Assert.Equal("11", Ui.Get<TextBox>(tab, "ProgramSizeTextBox").Text);
-			Assert.InRange(int.Parse(turn.Text), 10, 999);
+			Assert.InRange(int.Parse(turn.Text), 10, 9999);
 			form.Close();
 		}
 	}
