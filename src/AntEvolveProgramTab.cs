@@ -1046,8 +1046,9 @@ namespace AntGP
 			evolver.IterationCompleted += new Evolver.IterationCompletedEventHandler(this.evolver_IterationCompleted);
 			SetupEvolver();
 
-			// Start the Evolver in a seperate thread.
-			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(evolver.EvolveSolution));
+			// Start the Evolver in a seperate thread. It is a foreground thread, so on exit the process
+			// waits for it to finish its step rather than aborting it; the UI thread never waits for it.
+			new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(evolver.EvolveSolution)).Start();
 		}
 
 		/// <summary>
@@ -1324,7 +1325,7 @@ namespace AntGP
 				// Resume reuses the same evolver instance rather than building a new one.
 				// SetupEvolver runs first, so instruction, option and map edits made while paused
 				// reach ResumeSolution.
-				System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(evolver.ResumeSolution));
+				new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(evolver.ResumeSolution)).Start();
 			}
 		}
 

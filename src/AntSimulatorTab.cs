@@ -490,7 +490,7 @@ namespace AntGP
 
 			// Run is enabled again by the last turn's event.
 			RunButton.Enabled = false;
-			System.Threading.ThreadPool.QueueUserWorkItem(new System.Threading.WaitCallback(interpreter.ExecuteProgram));
+			new System.Threading.Thread(new System.Threading.ParameterizedThreadStart(interpreter.ExecuteProgram)).Start();
 		}
 
 		private void StopButton_Click(object sender, System.EventArgs e)
