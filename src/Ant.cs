@@ -148,9 +148,10 @@ namespace AntGP
                     // if another ant already moved food this turn, this ant must move in sync with ant leader
                     if (FoodCarried.MovedThisTurn && FoodCarried.LeadAntMovingThisFood != this)
                     {
-                        // A follower copies the leader's location and facing and counts a move; it
-                        // then goes on to step itself only if AllowedToMoveWithFood still holds.
+                        // A follower copies the leader's location and facing and counts a move,
+                        // and takes no step of its own.
                         MoveWithFoodCarryingAntLeader();
+                        return true;
                     }
                     // the ant moving first sets leadAnt in food record - food assumes new location
                     else
@@ -165,8 +166,6 @@ namespace AntGP
                 // if there is a food carried and this ant is the 1 ant allowed to drag (luckiest ant)
                 if (AllowedToMoveWithFood())
                 {
-                    // AdjacentLocation is taken again here because Location may have changed in
-                    // MoveWithFoodCarryingAntLeader above.
                     Location = Compass.AdjacentLocation(Location, map.MapSize, Direction);
 
                     // drop food if new location is nest

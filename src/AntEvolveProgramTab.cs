@@ -360,6 +360,7 @@ namespace AntGP
 			this.WaterRemainingValueTextBox.Size = new System.Drawing.Size(176, 22);
 			this.WaterRemainingValueTextBox.TabIndex = 2;
 			this.WaterRemainingValueTextBox.Text = "1000";
+			this.WaterRemainingValueTextBox.Leave += new System.EventHandler(this.OptionChanged);
 			// 
 			// WaterRemainingValueLabel
 			// 
@@ -1088,8 +1089,7 @@ namespace AntGP
             GeneticProgramOptions options = new GeneticProgramOptions();
 
             // Convert.ToInt32 throws on text that is not an integer. Each field must already hold
-            // a valid number. OptionChanged rewrites the fields wired to Leave, and any box
-            // without that handler is not corrected.
+            // a valid number. OptionChanged rewrites the fields when one of them is left.
             options.FitenssProgramComplexityGrouping = Convert.ToInt32(ProgramComplexityGroupingTextBox.Text);
             options.FitnessProgramComplexity = Convert.ToInt32(ProgramComplexityValueTextBox.Text);
             options.FitnessRemainingFood = Convert.ToInt32(RemainingFoodValueTextBox.Text);
@@ -1225,11 +1225,14 @@ namespace AntGP
 				{
 				}
 			}
-
-			// No invocation was needed, or just finished it. :)
-			UpdateFitnessDisplay(sender, e);
-			// This sleep adds a fixed pause of 20 ms per iteration on the evolver thread.
-			System.Threading.Thread.Sleep(20);
+			else
+			{
+				// No invocation was needed. :)
+				UpdateFitnessDisplay(sender, e);
+				// This sleep adds a fixed pause of 20 ms per iteration when the evolver runs on
+				// this control's thread.
+				System.Threading.Thread.Sleep(20);
+			}
 		}
 
 		/// <summary>

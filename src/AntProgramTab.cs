@@ -580,6 +580,12 @@ namespace AntGP
           return;
         }
 
+        if (Tokens.IsElseStatement(selectedTreeNode.Text))
+        {
+          WarningMessage.Text = "Cannot change the else part of an if statement.";
+          return;
+        }
+
         if (InstructionSetList.SelectedItem == null)
         {
           WarningMessage.Text = "Select an instruction from the Instruction Set first.";

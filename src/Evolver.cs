@@ -287,10 +287,10 @@ namespace AntGP
 			int originalFoodNotFound = program.FoodNotFound;
 			int originalWaterRemaining = program.WaterRemaining;
 			int originalNumberOfTurns = program.NumberOfTurns;
-			Tokens.Instruction originalInstruction = nodeToMutate.ParentNode.Instruction;
+			Tokens.Instruction originalInstruction = nodeToMutate.ChildNode.Instruction;
 			
 			// Is the node to mutate a leaf? Just replace it.
-			if (Tokens.IsLeafNode(nodeToMutate.ParentNode.Instruction))
+			if (Tokens.IsLeafNode(nodeToMutate.ChildNode.Instruction))
 			{
 				if (nodeToMutate.Side == ChildSide.None)
 				{
@@ -298,7 +298,7 @@ namespace AntGP
 				}
 				else
 				{
-					nodeToMutate.ParentNode.Instruction = Tokens.GetRandomLeafNode(options);
+					nodeToMutate.ChildNode.Instruction = Tokens.GetRandomLeafNode(options);
 				}
 			}
 			// Not a leaf, replace it with an entire subtree.
@@ -311,7 +311,7 @@ namespace AntGP
 				}
 				else
 				{
-					nodeToMutate.ParentNode.Instruction = Tokens.GetRandomNonLeafNode(options);
+					nodeToMutate.ChildNode.Instruction = Tokens.GetRandomNonLeafNode(options);
 				}
 			}
 
@@ -332,7 +332,7 @@ namespace AntGP
 				}
 				else
 				{
-					nodeToMutate.ParentNode.Instruction = originalInstruction;
+					nodeToMutate.ChildNode.Instruction = originalInstruction;
 				}
 				program.Fitness = originalFitness;
 				program.FoodLeft = originalFoodLeft;

@@ -252,13 +252,13 @@ namespace AntGP
             mapSize = new Size(mapWidth, mapHeight);
             mapItems = new MapItem.Item[mapWidth, mapHeight];
             pheromones = new int[mapSize.Width, mapSize.Height];
-            // The nest is reset before filling, since AddItem would otherwise clear a nest cell
-            // from the old map at the same coordinates.
+            // The nest and the food list are reset before filling, since AddItem would otherwise
+            // clear a nest cell from the old map at the same coordinates, and old food would stay.
             nestLocation = Map.NullPoint;
+            food.Clear();
 
             // populate items
             int row = 0;
-            // The food list is not cleared here, so food from a previously loaded map stays in it.
             foreach (string s in lines) {
                 int col = 0;
                 foreach (char c in s) {
@@ -751,6 +751,7 @@ namespace AntGP
                 }
             }
 
+            gMap.Dispose();
             return imgMap;
         }
 
@@ -776,15 +777,18 @@ namespace AntGP
                     if (foodItem != null && foodItem.ItemUnderFood!=MapItem.Item.Nothing) {
                         imgItem = icons.GetIcon(foodItem.ItemUnderFood, resize);
                         gMap.DrawImage(imgItem, resizef.Width * x, resizef.Height * y);
+                        imgItem.Dispose();
                     }
 
                     if (mapItems[x, y] != MapItem.Item.Nothing) {
                         imgItem = icons.GetIcon(mapItems[x, y], resize);
                         gMap.DrawImage(imgItem, resizef.Width * x, resizef.Height * y);
+                        imgItem.Dispose();
                     }
                 }
             }
 
+            gMap.Dispose();
             return imgMap;
         }
 
@@ -828,9 +832,11 @@ namespace AntGP
                     }
 
                     gMap.DrawImage(imgItem, resize.Width * ant.Location.X, resize.Height * ant.Location.Y);
+                    imgItem.Dispose();
                 }
             }
 
+            gMap.Dispose();
             return imgMap;
         }
         #endregion

@@ -107,8 +107,9 @@ namespace AntGP {
 
             List<Program> contestents = new List<Program>();
 
-            // Contestants are distinct, so TournamentSize larger than Count never ends the loop.
-            for (int x=0;x<options.TournamentSize;x++) {
+            // Contestants are distinct, so a TournamentSize larger than Count takes the whole
+            // population.
+            for (int x=0;x<options.TournamentSize && x<Count;x++) {
                 newSelection = null;
                 // Draws repeat until an unused program is found, so the loop runs longer as the
                 // tournament nears the population size.

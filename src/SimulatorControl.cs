@@ -50,8 +50,9 @@ namespace AntGP
 		public void DrawMap(Map map)
 		{
 			// Each call builds a new background image at the control's current size. The image it
-			// replaces is not disposed here.
-			this.BackgroundImage = map.DrawMap(this.Size);
+			// replaces is disposed once the new one is set.
+			using (Image oldImage = this.BackgroundImage)
+				this.BackgroundImage = map.DrawMap(this.Size);
 		}
 		/// <summary>
 		/// Draws the Map background and the ants on this control once
@@ -60,7 +61,8 @@ namespace AntGP
 		/// <param name="ants">The ants to display</param>
 		public void DrawMap(Map map, Colony ants)
 		{
-			this.BackgroundImage = map.DrawMap(this.Size, ants);
+			using (Image oldImage = this.BackgroundImage)
+				this.BackgroundImage = map.DrawMap(this.Size, ants);
 		}
 	}
 }

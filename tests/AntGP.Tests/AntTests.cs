@@ -59,6 +59,10 @@ namespace AntGP.Tests
 			Assert.True(ants[2].MoveForward());
 			ants[0].MoveWithFoodCarryingAntLeader();
 			Assert.Equal(new Point(1, 1), ants[0].Location);
+			// A follower's own move keeps it with the leader and the food.
+			Assert.True(ants[1].MoveForward());
+			Assert.Equal(new Point(1, 1), ants[1].Location);
+			Assert.Equal(1, ants[1].TotalMovement);
 
 			map.ResetFoodForNewTurn();
 			Assert.True(ants[2].MoveForward());

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -14,7 +15,9 @@ namespace AntGP.Tests
 		{
 			using (AntForm form = new AntForm())
 			{
-				Evolver evolver = Ui.Evolve(Ui.SmallEvolveTab(form), 5);
+				form.Show();
+				AntEvolveProgramTab tab = Ui.SmallEvolveTab(form);
+				Evolver evolver = Ui.Evolve(tab, 5);
 				Population population = Ui.Get<Population>(evolver, "population");
 
 				Assert.Equal(10, population.Count);
@@ -25,6 +28,33 @@ namespace AntGP.Tests
 					Assert.True(evolver.BestProgram.Fitness <= program.Fitness);
 				}
 				Assert.Same(evolver.BestProgram, form.GetProgramFromEvolveTab());
+
+				// A report from the evolver's own thread fills the boxes once, on the window's thread.
+				TextBox iterations = Ui.Get<TextBox>(tab, "NumberOfIterationsTextBox");
+				List<Thread> fillers = new List<Thread>();
+				iterations.TextChanged += (sender, e) =>
+				{
+					if (iterations.Text == "77")
+					{
+						fillers.Add(Thread.CurrentThread);
+						iterations.Text = "";
+					}
+				};
+				Thread reporter = new Thread(() => tab.evolver_IterationCompleted(evolver, new IterationCompleteEventArgs(evolver.BestProgram, 1, 1, 10, 77)));
+				reporter.Start();
+				Ui.PumpUntil(() => !reporter.IsAlive);
+				Assert.Equal(new List<Thread> { Thread.CurrentThread }, fillers);
+
+				// A mutation changes the node that it picks, leaves included.
+				evolver.Options.LeafInstructionSet = new List<Tokens.Instruction> { Tokens.Instruction.TurnRight };
+				evolver.Options.PercentMutation = 100;
+				evolver.Options.PercentGreedyMutation = 0;
+				Program mutated = new Program("MoveForward; TurnLeft;");
+				for (int i = 0; i < 20; i++)
+				{
+					evolver.Mutate(mutated, evolver.Options);
+				}
+				Assert.Contains(Tokens.Instruction.TurnRight, new[] { mutated.ProgramTree.Left.Instruction, mutated.ProgramTree.Right.Instruction });
 			}
 		}
 

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Xunit;
 
@@ -55,10 +56,13 @@ namespace AntGP.Tests
 				Ui.Get<TextBox>(tab, "NumberOfAntsTextBox").Text = "0";
 				Ui.Get<TextBox>(tab, "MaximumProgramSizeTextBox").Text = "1200";
 				Ui.Get<TextBox>(tab, "ProgramComplexityGroupingTextBox").Text = "0";
+				TextBox water = Ui.Get<TextBox>(tab, "WaterRemainingValueTextBox");
+				water.Text = "abc";
 
-				Ui.Click(tab, "OptionChanged");
+				Ui.Call(water, "OnLeave", EventArgs.Empty);
 
 				GeneticProgramOptions options = tab.GetOptions();
+				Assert.Equal(0, options.FitnessWaterRemaining);
 				Assert.Equal(10, options.PopulationSize);
 				Assert.Equal(500, options.TournamentSize);
 				Assert.Equal(1, options.NumberOfAnts);

@@ -16,7 +16,11 @@ namespace AntGP.Tests
 			string fileName = Path.GetTempFileName();
 			File.WriteAllText(fileName, "N  O\n 1W\n9T");
 			Map map = new Map(fileName);
+			// Opened over a canned map, only the file's food is left.
+			Map opened = new Map(Map.CannedMaps.ThreeFood1Piles);
+			opened.OpenMapFile(fileName);
 			File.Delete(fileName);
+			Assert.Equal(2, opened.FoodNotCollected());
 
 			Assert.Equal(new Size(4, 3), map.MapSize);
 			Assert.Equal(new Point(0, 0), map.NestLocation);

@@ -138,6 +138,8 @@ namespace AntGP.Tests
 				Assert.Equal("Cannot replace an if statement with a command.", warning.Text);
 				press(root.Nodes[0], "if ( AtNest )", "ChangeInstructionButton_Click");
 				Assert.Equal("Cannot replace a command with an if statement.", warning.Text);
+				press(root.Nodes[3], "NoOp;", "ChangeInstructionButton_Click");
+				Assert.Equal("Cannot change the else part of an if statement.", warning.Text);
 				press(root.Nodes[3], null, "RemoveInstructionButton_Click");
 				Assert.Equal("Cannot remove the else part of an if statement.", warning.Text);
 				Assert.Equal(edited, Shown(tab));
