@@ -254,7 +254,7 @@ namespace AntGP
         }
 
         // move towards strongest pheromone
-        public bool MoveToStongestPheromone()
+        public bool MoveToStrongestPheromone()
         {
             // examine 4 directions (N,S,E,W) for strongest scent, move towards strongest
             int strongestPheromone = 0;

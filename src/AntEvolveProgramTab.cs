@@ -20,7 +20,7 @@ namespace AntGP
 		private System.Windows.Forms.GroupBox InitialPopulationGroup;
 		private System.Windows.Forms.TextBox PercentGreedyMutateTextBox;
 		private System.Windows.Forms.Label PercentGreedyMutateLabel;
-		private System.Windows.Forms.GroupBox FitnessCalculationLabel;
+		private System.Windows.Forms.GroupBox FitnessCalculationGroup;
 		private System.Windows.Forms.TextBox RemainingFoodValueTextBox;
 		private System.Windows.Forms.Label RemainingFoodValueLabel;
 		private System.Windows.Forms.TextBox UndiscoveredFoodValueTextBox;
@@ -33,7 +33,7 @@ namespace AntGP
 		private System.Windows.Forms.Label PercentMutateLabel;
 		private System.Windows.Forms.GroupBox CrossoverGroup;
 		private System.Windows.Forms.TextBox ProgramComplexityGroupingTextBox;
-		private System.Windows.Forms.Label ProgramCompletixyGroupingLabel;
+		private System.Windows.Forms.Label ProgramComplexityGroupingLabel;
 		private System.Windows.Forms.Button StartGPButton;
 		private System.Windows.Forms.TextBox PercentLeafNodeTextBox;
 		private System.Windows.Forms.Label PercentLeafNodeLabel;
@@ -137,11 +137,11 @@ namespace AntGP
 			this.MaximumProgramSizeLabel = new System.Windows.Forms.Label();
 			this.PercentGreedyMutateTextBox = new System.Windows.Forms.TextBox();
 			this.PercentGreedyMutateLabel = new System.Windows.Forms.Label();
-			this.FitnessCalculationLabel = new System.Windows.Forms.GroupBox();
+			this.FitnessCalculationGroup = new System.Windows.Forms.GroupBox();
 			this.WaterRemainingValueTextBox = new System.Windows.Forms.TextBox();
 			this.WaterRemainingValueLabel = new System.Windows.Forms.Label();
 			this.ProgramComplexityGroupingTextBox = new System.Windows.Forms.TextBox();
-			this.ProgramCompletixyGroupingLabel = new System.Windows.Forms.Label();
+			this.ProgramComplexityGroupingLabel = new System.Windows.Forms.Label();
 			this.SolutionSpeedValueTextBox = new System.Windows.Forms.TextBox();
 			this.SolutionSpeedValueLabel = new System.Windows.Forms.Label();
 			this.ProgramComplexityValueTextBox = new System.Windows.Forms.TextBox();
@@ -197,7 +197,7 @@ namespace AntGP
 			this.WarningLabel = new System.Windows.Forms.Label();
 			this.TitleLabel = new System.Windows.Forms.Label();
 			this.InitialPopulationGroup.SuspendLayout();
-			this.FitnessCalculationLabel.SuspendLayout();
+			this.FitnessCalculationGroup.SuspendLayout();
 			this.CrossoverGroup.SuspendLayout();
 			this.InterpreterGroup.SuspendLayout();
 			this.CurrentBestResultGroup.SuspendLayout();
@@ -330,13 +330,13 @@ namespace AntGP
 			this.PercentGreedyMutateLabel.TabIndex = 0;
 			this.PercentGreedyMutateLabel.Text = "Greedy Mutation %";
 			// 
-			// FitnessCalculationLabel
+			// FitnessCalculationGroup
 			// 
-			this.FitnessCalculationLabel.Controls.AddRange(new System.Windows.Forms.Control[] {
+			this.FitnessCalculationGroup.Controls.AddRange(new System.Windows.Forms.Control[] {
 																								   this.WaterRemainingValueTextBox,
 																								   this.WaterRemainingValueLabel,
 																								   this.ProgramComplexityGroupingTextBox,
-																								   this.ProgramCompletixyGroupingLabel,
+																								   this.ProgramComplexityGroupingLabel,
 																								   this.SolutionSpeedValueTextBox,
 																								   this.SolutionSpeedValueLabel,
 																								   this.ProgramComplexityValueTextBox,
@@ -345,12 +345,12 @@ namespace AntGP
 																								   this.UndiscoveredFoodValueLabel,
 																								   this.RemainingFoodValueTextBox,
 																								   this.RemainingFoodValueLabel});
-			this.FitnessCalculationLabel.Location = new System.Drawing.Point(202, 332);
-			this.FitnessCalculationLabel.Name = "FitnessCalculationLabel";
-			this.FitnessCalculationLabel.Size = new System.Drawing.Size(192, 280);
-			this.FitnessCalculationLabel.TabIndex = 3;
-			this.FitnessCalculationLabel.TabStop = false;
-			this.FitnessCalculationLabel.Text = "Fitness Calculations";
+			this.FitnessCalculationGroup.Location = new System.Drawing.Point(202, 332);
+			this.FitnessCalculationGroup.Name = "FitnessCalculationGroup";
+			this.FitnessCalculationGroup.Size = new System.Drawing.Size(192, 280);
+			this.FitnessCalculationGroup.TabIndex = 3;
+			this.FitnessCalculationGroup.TabStop = false;
+			this.FitnessCalculationGroup.Text = "Fitness Calculations";
 			// 
 			// WaterRemainingValueTextBox
 			// 
@@ -380,13 +380,13 @@ namespace AntGP
 			this.ProgramComplexityGroupingTextBox.Text = "50";
 			this.ProgramComplexityGroupingTextBox.Leave += new System.EventHandler(this.OptionChanged);
 			// 
-			// ProgramCompletixyGroupingLabel
+			// ProgramComplexityGroupingLabel
 			// 
-			this.ProgramCompletixyGroupingLabel.Location = new System.Drawing.Point(9, 196);
-			this.ProgramCompletixyGroupingLabel.Name = "ProgramCompletixyGroupingLabel";
-			this.ProgramCompletixyGroupingLabel.Size = new System.Drawing.Size(176, 16);
-			this.ProgramCompletixyGroupingLabel.TabIndex = 0;
-			this.ProgramCompletixyGroupingLabel.Text = "Program Complex Group";
+			this.ProgramComplexityGroupingLabel.Location = new System.Drawing.Point(9, 196);
+			this.ProgramComplexityGroupingLabel.Name = "ProgramComplexityGroupingLabel";
+			this.ProgramComplexityGroupingLabel.Size = new System.Drawing.Size(176, 16);
+			this.ProgramComplexityGroupingLabel.TabIndex = 0;
+			this.ProgramComplexityGroupingLabel.Text = "Program Complex Group";
 			// 
 			// SolutionSpeedValueTextBox
 			// 
@@ -951,7 +951,7 @@ namespace AntGP
 																		  this.InterpreterGroup,
 																		  this.StartGPButton,
 																		  this.CrossoverGroup,
-																		  this.FitnessCalculationLabel,
+																		  this.FitnessCalculationGroup,
 																		  this.InitialPopulationGroup,
 																		  this.InstructionSetLabel,
 																		  this.InstructionSetList});
@@ -961,8 +961,8 @@ namespace AntGP
 			this.Size = new System.Drawing.Size(800, 616);
 			this.InitialPopulationGroup.ResumeLayout(false);
 			this.InitialPopulationGroup.PerformLayout();
-			this.FitnessCalculationLabel.ResumeLayout(false);
-			this.FitnessCalculationLabel.PerformLayout();
+			this.FitnessCalculationGroup.ResumeLayout(false);
+			this.FitnessCalculationGroup.PerformLayout();
 			this.CrossoverGroup.ResumeLayout(false);
 			this.CrossoverGroup.PerformLayout();
 			this.InterpreterGroup.ResumeLayout(false);
@@ -1090,7 +1090,7 @@ namespace AntGP
 
             // Convert.ToInt32 throws on text that is not an integer. Each field must already hold
             // a valid number. OptionChanged rewrites the fields when one of them is left.
-            options.FitenssProgramComplexityGrouping = Convert.ToInt32(ProgramComplexityGroupingTextBox.Text);
+            options.FitnessProgramComplexityGrouping = Convert.ToInt32(ProgramComplexityGroupingTextBox.Text);
             options.FitnessProgramComplexity = Convert.ToInt32(ProgramComplexityValueTextBox.Text);
             options.FitnessRemainingFood = Convert.ToInt32(RemainingFoodValueTextBox.Text);
             options.FitnessUndiscoveredFood = Convert.ToInt32(UndiscoveredFoodValueTextBox.Text);
@@ -1218,7 +1218,7 @@ namespace AntGP
 					// it finishes. The short sleep slows the evolver so the form keeps up with
 					// repaints. Exceptions are swallowed because the control may already be
 					// disposed.
-					this.Invoke(new UpdateTourEventHandler(this.UpdateFitnessDisplay), new object[]{sender, e});
+					this.Invoke(new UpdateFitnessDisplayEventHandler(this.UpdateFitnessDisplay), new object[]{sender, e});
 					System.Threading.Thread.Sleep(20);
 				}
 				catch (Exception)
@@ -1428,6 +1428,6 @@ namespace AntGP
 		/// All this emptry delegate is used for is to update the evolver fitness
 		/// display on the GUI.
 		/// </summary>
-		public delegate void UpdateTourEventHandler(object sender, IterationCompleteEventArgs e);
+		public delegate void UpdateFitnessDisplayEventHandler(object sender, IterationCompleteEventArgs e);
 	}
 }

@@ -194,16 +194,16 @@ namespace AntGP
 		/// Governs exponential complexity by grouping small programs together. If the program is less
 		/// than or equal to this size then the program size factor is not included in the fitness calculation.
 		/// </summary>
-		private int fitenssProgramComplexityGrouping;
-		public int FitenssProgramComplexityGrouping
+		private int fitnessProgramComplexityGrouping;
+		public int FitnessProgramComplexityGrouping
 		{
 			set
 			{
-				fitenssProgramComplexityGrouping = value;
+				fitnessProgramComplexityGrouping = value;
 			}
 			get
 			{
-				return fitenssProgramComplexityGrouping;
+				return fitnessProgramComplexityGrouping;
 			}
 		}
 

@@ -245,7 +245,7 @@ namespace AntGP
 					// If moving to a tree works, the second check never runs.
 					return ant.MoveToAdjacentItem(MapItem.Item.Tree) || ant.MoveToAdjacentItem(MapItem.Item.Leaf);
 				case Tokens.Instruction.IfMoveToStrongestPheromone:
-					return ant.MoveToStongestPheromone();
+					return ant.MoveToStrongestPheromone();
 				case Tokens.Instruction.IfMoveToPheromoneAwayFromNest:
 					return ant.MoveToStrongestPheromoneAwayFromNest();
 				case Tokens.Instruction.IfMoveToDeadAnt:

@@ -562,7 +562,7 @@ namespace AntGP
             int heightAbs = Math.Abs(height) + 1;
             double xDiff = 0;
 
-            int HeightSigned = System.Math.Sign(height);
+            int heightSigned = System.Math.Sign(height);
 
             int width = endCol - startCol;
             int widthAbs = Math.Abs(width) + 1;
@@ -577,9 +577,9 @@ namespace AntGP
                     // so no vertical gaps are left.
                     for (int y = 0; y < xDiff; y++) {
                         int newX = startCol + (x * widthSigned);
-                        // Rows move toward endRow by HeightSigned, so lines can run upward as well
+                        // Rows move toward endRow by heightSigned, so lines can run upward as well
                         // as downward.
-                        int newY = startRow + (int)Math.Floor(x * xDiff + y) * HeightSigned;
+                        int newY = startRow + (int)Math.Floor(x * xDiff + y) * heightSigned;
 
                         // Later passes of a thick line are shifted, so cells that fall outside the
                         // map are skipped instead of throwing.

@@ -105,7 +105,7 @@ namespace AntGP {
         public List<Program> SelectTournament(GeneticProgramOptions options) {
             Program newSelection;
 
-            List<Program> contestents = new List<Program>();
+            List<Program> contestants = new List<Program>();
 
             // Contestants are distinct, so a TournamentSize larger than Count takes the whole
             // population.
@@ -113,15 +113,15 @@ namespace AntGP {
                 newSelection = null;
                 // Draws repeat until an unused program is found, so the loop runs longer as the
                 // tournament nears the population size.
-                while (contestents.Contains(newSelection) || newSelection == null) {
+                while (contestants.Contains(newSelection) || newSelection == null) {
                     newSelection = this[options.InitialPopulationRandom(Count)];
                 }
 
-                contestents.Add(newSelection);
+                contestants.Add(newSelection);
             }
 
-            contestents.Sort(ProgramComparer);
-            return contestents;
+            contestants.Sort(ProgramComparer);
+            return contestants;
 
         }
 

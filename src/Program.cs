@@ -423,7 +423,7 @@ namespace AntGP
 				(long)foodNotFound * (long)options.FitnessUndiscoveredFood + 
 				(long)waterRemaining * (long)options.FitnessWaterRemaining +
 				(long)numberOfTurns * (long)options.FitnessNumberOfTurns/100L + 
-				(long)numberOfNodes / (long)options.FitenssProgramComplexityGrouping * options.FitnessProgramComplexity;
+				(long)numberOfNodes / (long)options.FitnessProgramComplexityGrouping * options.FitnessProgramComplexity;
 		}
 
 		/// <summary>

@@ -136,7 +136,7 @@ namespace AntGP.Tests
 			options.FitnessWaterRemaining = 10;
 			options.FitnessNumberOfTurns = 40;
 			options.FitnessProgramComplexity = 7;
-			options.FitenssProgramComplexityGrouping = 10;
+			options.FitnessProgramComplexityGrouping = 10;
 
 			// 2000 + 100 + 30 + 250 * 40 / 100 + (23 / 10) * 7
 			Assert.Equal(2244, Program.DetermineFitness(options, 2, 1, 3, 250, 23));

@@ -71,7 +71,7 @@ namespace AntGP.Tests
 				Ui.Click(tab, "OptionChanged");
 				Assert.Equal("41", Ui.Get<TextBox>(tab, "MaximumProgramSizeTextBox").Text);
 				// A grouping of 0 would divide by zero in every fitness of the run.
-				Assert.Equal(1, tab.GetOptions().FitenssProgramComplexityGrouping);
+				Assert.Equal(1, tab.GetOptions().FitnessProgramComplexityGrouping);
 			}
 		}
 
