@@ -61,7 +61,7 @@ namespace AntGP
 
         public int FoodNotCollected()
         {
-            int foodCount = 0; ;
+            int foodCount = 0;
             foreach (Food food in this)
             {
                 if (!food.HasBeenCollected)
@@ -77,7 +77,7 @@ namespace AntGP
         /// </summary>
         public int FoodNotLocated()
         {
-            int foodCount = 0; ;
+            int foodCount = 0;
             foreach (Food food in this)
             {
                 if (!food.HasBeenFound)

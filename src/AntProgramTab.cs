@@ -541,12 +541,12 @@ namespace AntGP
         
         TreeNode parent = selectedTreeNode.Parent;
 
-        if (Tokens.IsElseStatement(selectedTreeNode.Text.ToString()))
+        if (Tokens.IsElseStatement(selectedTreeNode.Text))
         {
           WarningMessage.Text = "Cannot remove the else part of an if statement.";
           return;
         }
-        else if (Tokens.IsIfStatement(selectedTreeNode.Text.ToString()))
+        else if (Tokens.IsIfStatement(selectedTreeNode.Text))
         {
           // The else node must be removed first. It sits at Index + 1, and removing the if first
           // would move it.

@@ -285,7 +285,7 @@ namespace AntGP
 			{
 				// Total movement is capped at twice the ideal, for example 100 turns with 20 ants
 				// allows 4000 moves; the long casts stop the product from overflowing.
-				return ((long)NumberOfTurnsPerAnt * (long)NumberOfAnts * 2);
+				return (long)NumberOfTurnsPerAnt * NumberOfAnts * 2;
 			}
 		}
 

@@ -569,7 +569,7 @@ namespace AntGP
             int widthSigned = System.Math.Sign(width);
 
             // Rows per column step; 40 rows over 40 columns gives 1.0, a single cell per column.
-            xDiff = (double)heightAbs / (double)widthAbs;
+            xDiff = (double)heightAbs / widthAbs;
 
             for (int z = 0; z < lineWidth; z++) {
                 for (int x = 0; x < widthAbs; x++) {
@@ -733,7 +733,7 @@ namespace AntGP
                 for (int y = 0; y < mapSize.Height; y++) {
                     // 5000 pheromone units or more shows as full black; 2500 gives c=128, a mid
                     // grey.
-                    c = (int)((double)256 * ((double)pheromones[x, y] / (double)5000));
+                    c = (int)(256 * ((double)pheromones[x, y] / 5000));
                     if (c > 255)
                         c = 255;
 
@@ -764,7 +764,7 @@ namespace AntGP
             Size resize = new Size(imageSize.Width / mapSize.Width, imageSize.Height / mapSize.Height);
             // Floating cell sizes spread items over the whole image, while the pheromone cells use
             // whole pixels, so the two can drift apart on sizes that do not divide evenly.
-            SizeF resizef = new SizeF((float)imageSize.Width / (float)mapSize.Width, (float)imageSize.Height / (float)mapSize.Height);
+            SizeF resizef = new SizeF((float)imageSize.Width / mapSize.Width, (float)imageSize.Height / mapSize.Height);
 
             Image imgItem;
             Food foodItem;

@@ -419,11 +419,11 @@ namespace AntGP
 			// down by 100: 250 turns at weight 40 adds 100. Nodes are grouped by integer division,
 			// so 23 nodes in groups of 10 cost 2 times the complexity weight. The evolve tab keeps
 			// the grouping at 1 or more.
-			return (long)foodLeft * (long)options.FitnessRemainingFood +
-				(long)foodNotFound * (long)options.FitnessUndiscoveredFood + 
-				(long)waterRemaining * (long)options.FitnessWaterRemaining +
-				(long)numberOfTurns * (long)options.FitnessNumberOfTurns/100L + 
-				(long)numberOfNodes / (long)options.FitnessProgramComplexityGrouping * options.FitnessProgramComplexity;
+			return (long)foodLeft * options.FitnessRemainingFood +
+				(long)foodNotFound * options.FitnessUndiscoveredFood + 
+				(long)waterRemaining * options.FitnessWaterRemaining +
+				(long)numberOfTurns * options.FitnessNumberOfTurns/100L + 
+				(long)numberOfNodes / options.FitnessProgramComplexityGrouping * options.FitnessProgramComplexity;
 		}
 
 		/// <summary>

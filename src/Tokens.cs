@@ -111,7 +111,7 @@ namespace AntGP
 				return "if ( " + instruction.Substring(2) + " )";
 			if(instruction.Equals("TwoStatements"))
 				return "Two Statements ()";
-			return instruction.ToString()+";";
+			return instruction+";";
 		}
 
 		/// <summary>
