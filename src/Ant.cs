@@ -299,7 +299,7 @@ namespace AntGP
             int xPheromone = 0;
             int yPheromone = 0;
 
-            // This test treats smaller X as east of the nest and faces West, so xDirection and
+            // Smaller X lies west of the nest and smaller Y north of it, so xDirection and
             // yDirection point away from the nest along each axis.
             if (Location.X < map.NestLocation.X)
                 xDirection = Compass.CompassDirection.West;

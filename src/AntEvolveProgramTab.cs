@@ -89,8 +89,7 @@ namespace AntGP
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-		// The evolver that does the GP work.  It also dictates what the colors,
-		// lookahead, and randomness are.
+		// The evolver that does the GP work.
 		private Evolver evolver;
 
 		// This link to the main form is used to communicate back and forth with the
@@ -996,8 +995,8 @@ namespace AntGP
 
 		/// <summary>
 		/// This method returns the best evolved program created by the
-		/// GP system.  This allows the AntTestProgramTab class to run
-		/// the AI.
+		/// GP system.  This allows the AntProgramTab class to show
+		/// it.
 		/// </summary>
 		public Program GetEvolvedProgram()
 		{
@@ -1209,7 +1208,7 @@ namespace AntGP
 		/// <param name="e">Obligaatory event paramater</param>
 		public void evolver_IterationCompleted(object sender, IterationCompleteEventArgs e)
 		{
-			// Check to see if UpdateDisplay() needs to be invoked from another thread...
+			// Check to see if UpdateFitnessDisplay() needs to be invoked from another thread...
 			if (this.InvokeRequired == true)
 			{
 				try

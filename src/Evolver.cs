@@ -248,8 +248,7 @@ namespace AntGP
 
 			// Copy node selected in 2nd program onto first node in parent program.
 			PerformCrossover(child1, randomNodeProg1, randomNodeProg2);
-			// The first call has already grafted the second subtree into child1, so both programs
-			// end up sharing that node object rather than holding separate copies.
+			// Each child takes the subtree chosen in the other, so the two subtrees trade places.
 			PerformCrossover(child2, randomNodeProg2, randomNodeProg1);
 
 			// Update program size for both programs
