@@ -264,10 +264,6 @@ namespace AntGP
                 foreach (char c in s) {
                     AddItem(col, row, GetMapItem(c));
 
-                    // AddItem has already stored this item; the second write matches what it
-                    // stored.
-                    mapItems[col, row] = GetMapItem(c);
-
                     col++;
                 }
 

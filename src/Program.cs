@@ -371,34 +371,27 @@ namespace AntGP
 		/// <param name="cannedProgram">The canned program to load</param>
 		private void LoadCannedProgram(CannedPrograms cannedProgram)
 		{
-			// A value with no case falls through to "NOOP" and is parsed on its own. The final
-			// call parses it as one leaf that StringToInstruction matches to NoOp.
+			// Each case only picks the text, and the call after the switch parses it. A value with
+			// no case keeps "NOOP", one leaf that StringToInstruction matches to NoOp.
 			string prog = "NOOP";
 			switch(cannedProgram)
 			{
 				case CannedPrograms.SimpleLightGroupedFoodSolution:
 					prog = "if ( CarryingFood ) { ReleasePheromone; MoveToNest; } else { if ( FoodHere ) { PickUpFood; } else { if ( MoveToAdjacentFood ) { PickUpFood; } else { if ( MoveToPheromoneAwayFromNest ) { PickUpFood; } else { MoveQuasiRandom; } } } }";
-					LoadProgramString(prog);
 					break;
 				case CannedPrograms.SimpleHeavyFoodSolution:
 					prog = "if ( CantLiftFood ) { if ( TiredOfWaiting ) { EscapePheromone; } else { ReleasePheromone; } } else { if ( CarryingFood ) { ReleasePheromone; MoveToNest; } else { if ( FoodHere ) { PickUpFood; } else { if ( MoveToAdjacentFood ) { PickUpFood; } else { if ( MoveToPheromoneAwayFromNest ) { PickUpFood; } else { MoveQuasiRandom; } } } } }";
-					LoadProgramString(prog);
 					break;
 				case CannedPrograms.TreeRiverSolution:
 					prog = "if ( CarryingFood ) { MoveToNest; MoveQuasiRandom; } else { if ( MoveToAdjacentFood ) { if ( AnotherAntHere ) { PickUpFood; } else { if ( MoveToAdjacentFood ) { MoveRandom; ReleasePheromone; } else { PickUpFood; } } } else { if ( FoodHere ) { PickUpFood; } else { if ( CarryingLeaf ) { if ( WaterAhead ) { DropLeafInWater; } else { MoveQuasiRandom; } } else { if ( MoveToAdjacentLeaf ) { PickUpLeaf; } else { if ( MoveToStrongestPheromone ) { MoveQuasiRandom; } else { MoveQuasiRandom; } } } } } }";
-					LoadProgramString(prog);
 					break;
 				case CannedPrograms.DeadAntRiverSolution:
 					prog = "if ( CarryingFood ) { ReleasePheromone; MoveToNestThroughWater; } else { if ( MoveToAdjacentFood ) { if ( AnotherAntHere ) { PickUpFood; } else { if ( MoveToAdjacentFood ) { MoveRandom; ReleasePheromone; } else { PickUpFood; } } } else { if ( FoodHere ) { PickUpFood; } else { if ( MoveToDeadAnt ) { ReleasePheromone; ReleasePheromone; ReleasePheromone; ReleasePheromone; ReleasePheromone; ReleasePheromone; MoveForward; MoveForward; MoveForward; MoveIntoWater; } else { if ( MoveToPheromoneAwayFromNest ) { MoveForward; if ( MoveIntoWater ) { ReleasePheromone; ReleasePheromone; } else { MoveForward; } } else { if ( PheromoneHere ) { MoveRandom; } else { if ( WaterAhead ) { ReleasePheromone; ReleasePheromone; ReleasePheromone; MoveIntoWater; } else { MoveQuasiRandom; } } } } } } }";
-					LoadProgramString(prog);
 					break;
 				case CannedPrograms.HeavyFoodwithRiverSolution:
 					prog = "if ( CantLiftFood ) { if ( TiredOfWaiting ) { DropFood; EscapePheromone; } else { ReleasePheromone; } } else { if ( CarryingFood ) { MoveToNestThroughWater; } else { if ( MoveToAdjacentFood ) { if ( AnotherAntHere ) { PickUpFood; } else { if ( MoveToAdjacentFood ) { MoveRandom; ReleasePheromone; } else { PickUpFood; } } } else { if ( FoodHere ) { PickUpFood; } else { if ( MoveToDeadAnt ) { ReleasePheromone; ReleasePheromone; ReleasePheromone; ReleasePheromone; ReleasePheromone; ReleasePheromone; if ( WaterAhead ) { MoveIntoWater; } else { EscapePheromone; } } else { if ( MoveToStrongestPheromone ) { if ( FoodHere ) { PickUpFood; } else { if ( ObstacleAhead ) { EscapePheromone; } else { PickUpFood; } } if ( MoveIntoWater ) { ReleasePheromone; ReleasePheromone; } else { MoveForward; } } else { if ( PheromoneHere ) { MoveRandom; } else { if ( WaterAhead ) { ReleasePheromone; ReleasePheromone; ReleasePheromone; MoveIntoWater; } else { MoveQuasiRandom; } } } } } } } }";
-					LoadProgramString(prog);
 					break;
 			}
-			// Every case has already loaded its program, so this second parse rebuilds the same
-			// tree again.
 			LoadProgramString(prog);
 		}
 
