@@ -284,7 +284,7 @@ namespace AntGP
 			get
 			{
 				// Total movement is capped at twice the ideal, for example 100 turns with 20 ants
-				// allows 4000 moves; the long casts stop the product from overflowing.
+				// allows 4000 moves; the long cast stops the product from overflowing.
 				return (long)NumberOfTurnsPerAnt * NumberOfAnts * 2;
 			}
 		}
